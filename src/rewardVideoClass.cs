@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// Button that shows a rewarded video ad.
+/// </summary>
+public class rewardVideoClass : MonoBehaviour, ITouchable {
+
+	private bool mustFocus = true;
+
+	public bool MustFocus { get { return mustFocus; } set { } } // must get TouchController's focus
+
+	Vector3 baseScale;
+  	float scale = 0.8f;
+
+    public bool TouchBegan(Vector2 touchPosition)
+	{
+        baseScale = transform.localScale;
+        transform.localScale = new Vector3(baseScale.x * scale, baseScale.y * scale, baseScale.z);
+        GetComponent<Renderer>().material.color = new Color(0.7f, 0.7f, 0.7f);
+        GetComponent<AudioSource>().Play();
+        return false;
+	}
+
+
+	public bool TouchMoved(Vector2 touchPosition, bool isInBounds)
+	{
+        if (!isInBounds)
+        {
+            transform.localScale = baseScale;
+            GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f);
+            touchController.FocusObject = null;
+        }
+        return false;
+	}
+
+
+	/// <summary>
+	/// The reward comes from showVideoAd; this button gives no coins itself.
+	/// </summary>
+	public bool TouchEnded(Vector2 touchPosition)
+	{
+        transform.localScale = baseScale;
+        GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f);
+        touchController.FocusObject = null;
+		globalScript.showVideoAd ();
+        return false;
+	}
+
+
+
+
+}
