@@ -27,7 +27,7 @@ public class blockTouchClass : MonoBehaviour, ITouchable
 
 	public bool TouchEnded(Vector2 touchPosition)
 	{
-
+		touchController.FocusObject = null;
 
 		return false;
 	}
