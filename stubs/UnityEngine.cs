@@ -99,31 +99,39 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		const string file = "PlayerPrefs.txt";
+		// Read from the file once; every change is written through to it.
+		static Dictionary<string, int> values;
 
-		static Dictionary<string, int> Load()
+		static Dictionary<string, int> Values
 		{
-			if(!File.Exists(file))
+			get
 			{
-				return new Dictionary<string, int>();
+				if(values == null)
+				{
+					values = !File.Exists(file) ? new Dictionary<string, int>() : File.ReadAllLines(file).Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]));
+				}
+				return values;
 			}
-			return File.ReadAllLines(file).Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]));
 		}
 
 		public static int GetInt(string key)
 		{
 			int value;
-			Load().TryGetValue(key, out value);
+			Values.TryGetValue(key, out value);
 			return value;
 		}
 
 		public static void SetInt(string key, int value)
 		{
-			Dictionary<string, int> values = Load();
-			values[key] = value;
+			Values[key] = value;
 			File.WriteAllLines(file, values.Select(pair => pair.Key + "=" + pair.Value));
 		}
 
-		public static void DeleteAll() { File.Delete(file); }
+		public static void DeleteAll()
+		{
+			values = new Dictionary<string, int>();
+			File.Delete(file);
+		}
 	}
 
 	public class HideInInspector : Attribute
