@@ -58,6 +58,8 @@ public class useCoinsForPrisonClass : MonoBehaviour, ITouchable
 			coins -= 500;
 
 			PlayerPrefs.SetInt("currentCoins", coins);
+			// Off until the map loads, so a second tap cannot pay twice.
+			GetComponent<Collider2D>().enabled = false;
 			GetComponents<AudioSource>()[1].Play();
 
 

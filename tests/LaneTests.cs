@@ -168,6 +168,14 @@ public class LaneTests : GameTest
 		Assert.Equal(0, Coins);
 		Program.Wait(0.5f);
 		Assert.Equal("mapScene", Scene);
+
+		// A second tap before the map loads pays nothing more.
+		PlayerPrefs.SetInt("currentCoins", 1000);
+		Program.Start("gameScene");
+		GetCaught();
+		Program.Tap("payButton");
+		Program.Tap("payButton");
+		Assert.Equal(500, Coins);
 	}
 
 	[Fact]
