@@ -19,14 +19,13 @@ public class menuBGClass : MonoBehaviour {
 		transform.position = new Vector3(transform.position.x + speedX, transform.position.y, transform.position.z);
 
 		// Right screen edge in world space at depth 1.
-		Vector3 screenPoint = Camera.main.ScreenToWorldPoint(new Vector3((float)Screen.width, 0, 1));
+		Vector3 screenPoint = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 1));
 
 
 		// Moving left, it turns when its right edge reaches the right screen edge; moving right,
 		// it turns when its left edge reaches the left one.
 		if (speedX < 0) {
-			bool m_isVisible = bgRend.bounds.max.x <= screenPoint.x;
-			if(m_isVisible) {
+			if(bgRend.bounds.max.x <= screenPoint.x) {
 				// Snapping to the edge stops it overshooting before reversing.
 				transform.position = new Vector3(screenPoint.x - bgRend.bounds.extents.x, transform.position.y, transform.position.z);
 				speedX = Mathf.Abs(speedX);
@@ -34,8 +33,7 @@ public class menuBGClass : MonoBehaviour {
 		}
 		else if (speedX > 0) {
 			screenPoint = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
-			bool m_isVisible = bgRend.bounds.min.x >= screenPoint.x;
-			if (m_isVisible) {
+			if (bgRend.bounds.min.x >= screenPoint.x) {
 				transform.position = new Vector3(screenPoint.x + bgRend.bounds.extents.x, transform.position.y, transform.position.z);
 				speedX = -Mathf.Abs(speedX);
 			}
