@@ -23,14 +23,14 @@ public class modeSelectClass : MonoBehaviour {
 
         // Expects children named customerButton and cashierButton, each with lock icon and
         // background as children 0 and 1.
-        Transform lockObject = cashierButton.transform.GetChild (0);
+        Transform lockObject = cashierButton.GetChild (0);
 		lockObject.gameObject.SetActive (false);
-		Transform lockBackground = cashierButton.transform.GetChild (1);
+		Transform lockBackground = cashierButton.GetChild (1);
 		lockBackground.gameObject.SetActive (false);
 
-		lockObject = customerButton.transform.GetChild (0);
+		lockObject = customerButton.GetChild (0);
 		lockObject.gameObject.SetActive (false);
-		lockBackground = customerButton.transform.GetChild (1);
+		lockBackground = customerButton.GetChild (1);
 		lockBackground.gameObject.SetActive (false);
 	}
 

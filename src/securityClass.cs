@@ -194,8 +194,8 @@ public class securityClass : MonoBehaviour
 							audioSFX[5].Play();
 						});
 						audioSFX[4].Play();
-						jailTextGroup.gameObject.SetActive(false);
-						prisonGroup.gameObject.SetActive(true);
+						jailTextGroup.SetActive(false);
+						prisonGroup.SetActive(true);
 						
 
 						GameObject girls = prisonGroup.transform.GetChild(1).GetChild(0).gameObject;

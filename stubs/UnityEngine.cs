@@ -151,7 +151,6 @@ namespace UnityEngine
 		internal bool destroyed, kept;
 
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get; private set; }
 
 		public bool activeInHierarchy
