@@ -46,8 +46,7 @@ public class stealableItemClass : MonoBehaviour, ITouchable
 			Vector2 startPos = transform.position;
 			objRend.transform.position = startPos;
 
-			Vector2 vec = new Vector2(0,-2f);
-			LeanTween.move(obj, vec, 1f).setOnComplete(()=> {
+			LeanTween.move(obj, new Vector2(0,-2f), 1f).setOnComplete(()=> {
 
 				// Status goes back to empty only when the flight finishes; when the count hits
 				// zero it becomes "done", which stops the guard.
